@@ -298,6 +298,107 @@ namespace com.obrotro.wi.clientdetect.util {
 		}
 		
 		/// <summary>
+		/// Sets the key fields, as in "1_Title", "1_2_Text", "1_2_ImageUrl" and "1_2_ImageCaption"
+		/// </summary>
+		static WizardHelp() {
+			SEPARATOR = '_';
+			TITLE = "Title";
+			TEXT = "Text";
+			IMAGE_URL = "ImageUrl";
+			IMAGE_CAPTION = "ImageCaption";
+		}
+		
+		/// <summary>
+		/// Parse a Title line into the title of its Section, making the Section if there is none yet
+		/// </summary>
+		/// <param name="lineString">A line for which isTitleLine holds</param>
+		private void parseTitleLine(String lineString) {
+			Integer[] numbers = this.parseNumbers(lineString, 1);
+			if (numbers != null) {
+				Section secRef = (Section) this.sections.get(numbers[0]);
+				if (secRef == null) {
+					this.sections.put(numbers[0], new Section(this, this.parseValue(lineString)));
+				}
+				else {
+					secRef.setTitle(this.parseValue(lineString));
+				}
+			}
+		}
+		
+		/// <summary>
+		/// Parse a Text line into the text of its Step
+		/// </summary>
+		/// <param name="lineString">A line for which isTextLine holds</param>
+		private void parseTextLine(String lineString) {
+			Integer[] numbers = this.parseNumbers(lineString, 2);
+			if (numbers != null) {
+				this.getSection(numbers[0]).addText(numbers[1], this.parseValue(lineString));
+			}
+		}
+		
+		/// <summary>
+		/// Parse an Image line into the image URL of its Step
+		/// </summary>
+		/// <param name="lineString">A line for which isImageLine holds</param>
+		private void parseImageLine(String lineString) {
+			Integer[] numbers = this.parseNumbers(lineString, 2);
+			if (numbers != null) {
+				this.getSection(numbers[0]).addImage(numbers[1], this.parseValue(lineString));
+			}
+		}
+		
+		/// <summary>
+		/// Parse an Image Caption line into the image caption of its Step
+		/// </summary>
+		/// <param name="lineString">A line for which isImageCaptionLine holds</param>
+		private void parseImageCaptionLine(String lineString) {
+			Integer[] numbers = this.parseNumbers(lineString, 2);
+			if (numbers != null) {
+				this.getSection(numbers[0]).addImageCaption(numbers[1], this.parseValue(lineString));
+			}
+		}
+		
+		/// <summary>
+		/// Parse the leading numbers of a line's key: the Section, then the Step
+		/// </summary>
+		/// <param name="lineString">The line, holding "="</param>
+		/// <param name="count">How many numbers to parse</param>
+		/// <returns>The numbers, or null when one does not parse; that one is logged as INVALID_NUMBER</returns>
+		private Integer[] parseNumbers(String lineString, int count) {
+			String[] splitLine = Strings.split(lineString.Substring(0, lineString.IndexOf("=")), SEPARATOR);
+			Integer[] numbers = new Integer[count];
+			for (int index = 0; index < count; index++) {
+				try {
+					numbers[index] = Integer.valueOf(splitLine[index]);
+				}
+				catch (java.lang.NumberFormatException) {
+					this.logError(INVALID_NUMBER, this.pageID, splitLine[index]);
+					return null;
+				}
+			}
+			return numbers;
+		}
+		
+		/// <summary>
+		/// The value of a line: all that follows its first "="
+		/// </summary>
+		private String parseValue(String lineString) {
+			return lineString.Substring(lineString.IndexOf("=") + 1);
+		}
+		
+		/// <summary>
+		/// The Section of the given number, made on first use
+		/// </summary>
+		private Section getSection(Integer number) {
+			Section secRef = (Section) this.sections.get(number);
+			if (secRef == null) {
+				secRef = new Section(this);
+				this.sections.put(number, secRef);
+			}
+			return secRef;
+		}
+		
+		/// <summary>
 		/// Internal class that represents a single set of help instructions
 		/// 
 		///     This class is used by the Outer class to holdthe contents of the help, arranged by section and step number

@@ -99,6 +99,35 @@ namespace com.obrotro.wi.clientdetect.util
             }
         }
         
+        /// <summary>
+        /// Each folder of the type that holds files becomes a pack under its locale, unless that
+        /// locale has one already; a folder whose name is no locale is skipped.
+        /// </summary>
+        private void findResourcePacks(com.obrotro.wi.types.ResourceLocation location, System.String resourceType)
+        {
+            java.util.Map packs = resourceType.Equals(HELP_PACK) ? helpPacks : (resourceType.Equals(MEDIA_PACK) ? mediaPacks : languagePacks);
+            System.String[] dirs = getDirsFromPath(location, resourceType);
+            for (int i = 0; i < dirs.Length; i++)
+            {
+                if (getFilesFromPath(location, dirs[i], resourceType).Length == 0)
+                {
+                    continue;
+                }
+                try
+                {
+                    LanguagePack pack = buildLanguagePack(location, dirs[i]);
+                    if (!packs.containsKey(pack.getLocale()))
+                    {
+                        packs.put(pack.getLocale(), pack);
+                    }
+                }
+                catch (java.lang.RuntimeException)
+                {
+                    // buildLanguagePack rejects a folder that is no language pack
+                }
+            }
+        }
+
         private System.String[] getFilesFromPath(com.obrotro.wi.types.ResourceLocation location, System.String subDir, System.String resourceType)
         {
             // Private packs are read through the environment adaptor under a named resource root,

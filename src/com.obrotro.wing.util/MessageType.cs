@@ -1,0 +1,7 @@
+namespace com.obrotro.wing.util
+{
+	public enum MessageType
+	{
+		ERROR
+	}
+}
