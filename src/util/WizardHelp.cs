@@ -315,12 +315,13 @@ namespace com.obrotro.wi.clientdetect.util {
 		private void parseTitleLine(String lineString) {
 			Integer[] numbers = this.parseNumbers(lineString, 1);
 			if (numbers != null) {
+				String title = this.parseValue(lineString);
 				Section secRef = (Section) this.sections.get(numbers[0]);
 				if (secRef == null) {
-					this.sections.put(numbers[0], new Section(this, this.parseValue(lineString)));
+					this.sections.put(numbers[0], new Section(this, title));
 				}
 				else {
-					secRef.setTitle(this.parseValue(lineString));
+					secRef.setTitle(title);
 				}
 			}
 		}
