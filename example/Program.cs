@@ -40,8 +40,8 @@ foreach (Locale l in new Locale[] { new Locale("en", ""), locale })
 {
 	Console.WriteLine("6. InvalidNumber in " + l + ": " + wizard.getString("InvalidNumber", "popuphelp", "x", l));
 }
-WizardHelp help = wizard.getHelp("popuphelp_ie_7_win32", locale);
-Console.WriteLine("7. help popuphelp_ie_7_win32 in " + manager.getBestMatchForHelp(locale) + ((help == null) ? ": none" : ":"));
+WizardHelp help = wizard.getHelp("popuphelp_roam_7_desk", locale);
+Console.WriteLine("7. help popuphelp_roam_7_desk in " + manager.getBestMatchForHelp(locale) + ((help == null) ? ": none" : ":"));
 for (Iterator sections = (help == null) ? new ArrayList().iterator() : help.getSectionNumbers(); sections.hasNext(); )
 {
 	java.lang.Integer section = (java.lang.Integer) sections.next();

@@ -29,7 +29,7 @@ namespace ClientDetect.Tests
 		[Theory]
 		[InlineData("Java=IncorrectZone")]
 		[InlineData("Native=Auto,Fast")]
-		[InlineData("Citrix=Auto")]
+		[InlineData("Telnet=Auto")]
 		[InlineData("=Auto")]
 		[InlineData("Native")]
 		[InlineData("")]

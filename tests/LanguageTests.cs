@@ -79,8 +79,8 @@ namespace ClientDetect.Tests
 		{
 			using (Site site = new Site())
 			{
-				site.write("clientDetection/help/en/popuphelp_ie_7_win32.txt", "2_Title=Allow pop-ups\n2_1_Text=Click Allow\n1_Title=Open\n1_1_Text=Open the settings\n1_1_ImageUrl=settings.gif\n1_1_ImageCaption=The settings menu\n");
-				WizardHelp help = site.wizard().getHelp("PopupHelp_IE_7_Win32", EN);
+				site.write("clientDetection/help/en/popuphelp_roam_7_desk.txt", "2_Title=Allow pop-ups\n2_1_Text=Click Allow\n1_Title=Open\n1_1_Text=Open the settings\n1_1_ImageUrl=settings.gif\n1_1_ImageCaption=The settings menu\n");
+				WizardHelp help = site.wizard().getHelp("PopupHelp_Roam_7_Desk", EN);
 				Assert.Equal(new String[] { "1", "2" }, all(help.getSectionNumbers()));
 				Assert.Equal("Open", help.getTitle(ONE));
 				Assert.Equal("Open the settings", help.getStepText(ONE, ONE));
@@ -95,11 +95,11 @@ namespace ClientDetect.Tests
 		{
 			using (Site site = new Site())
 			{
-				site.write("clientDetection/help/de/popuphelp_ie_any_any.txt", "1_Title=IE\n");
+				site.write("clientDetection/help/de/popuphelp_roam_any_any.txt", "1_Title=Roam\n");
 				site.write("clientDetection/help/de/popuphelp_any_any_any.txt", "1_Title=Any\n");
 				MultiLanguage wizard = site.wizard();
-				Assert.Equal("IE", wizard.getHelp("popuphelp_ie_7_win32", DE_CH).getTitle(ONE));
-				Assert.Equal("Any", wizard.getHelp("popuphelp_firefox_3_mac", DE_CH).getTitle(ONE));
+				Assert.Equal("Roam", wizard.getHelp("popuphelp_roam_7_desk", DE_CH).getTitle(ONE));
+				Assert.Equal("Any", wizard.getHelp("popuphelp_glide_3_pad", DE_CH).getTitle(ONE));
 				Assert.Null(wizard.getHelp("nohelp", DE_CH));
 			}
 		}
