@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using java.io;
 using com.obrotro.wing;
 using com.obrotro.wing.util;
@@ -41,12 +40,7 @@ namespace webhost
 
 		public String[] getResourcePaths(String rootName, String path)
 		{
-			String folder = resolve(rootName, path);
-			if (!Directory.Exists(folder))
-			{
-				return null;
-			}
-			return Directory.GetDirectories(folder).Select(dir => Path.GetFileName(dir) + "/").Concat(Directory.GetFiles(folder).Select(Path.GetFileName)).ToArray();
+			return LanguageRegistry.listFolder(resolve(rootName, path));
 		}
 
 		public String getConfigurationValue(String name)

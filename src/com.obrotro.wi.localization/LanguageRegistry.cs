@@ -58,12 +58,20 @@ namespace com.obrotro.wi.localization
 		/// </summary>
 		protected String[] getContentsFromFilesystem(TokenizedPath path, Predicate<String> filter)
 		{
-			String folder = path.toString(java.io.File.separatorChar);
+			return select(listFolder(path.toString(java.io.File.separatorChar)), filter);
+		}
+
+		/// <summary>
+		/// The names of what the folder on disk holds, each folder's name ending with '/'; null
+		/// when there is no such folder.
+		/// </summary>
+		internal static String[] listFolder(String folder)
+		{
 			if (!Directory.Exists(folder))
 			{
-				return new String[0];
+				return null;
 			}
-			return select(Directory.GetDirectories(folder).Select(dir => Path.GetFileName(dir) + "/").Concat(Directory.GetFiles(folder).Select(Path.GetFileName)).ToArray(), filter);
+			return Directory.GetDirectories(folder).Select(dir => Path.GetFileName(dir) + "/").Concat(Directory.GetFiles(folder).Select(Path.GetFileName)).ToArray();
 		}
 
 		protected java.io.InputStream getResourceStream(String rootName, TokenizedPath path)
