@@ -42,8 +42,8 @@ namespace com.obrotro.wi.clientdetect.util
 				return null;
 			}
 			HelpBundle bundle;
-			// The check and the insert take the lock separately, so two threads can build bundles
-			// for one locale and the later put wins.
+			// The check and the insert take the lock separately; the insert checks again, so a
+			// bundle that another thread cached meanwhile is the one returned.
 			lock (bundleCache)
 			{
 				if (bundleCache.containsKey(locale))
@@ -54,6 +54,10 @@ namespace com.obrotro.wi.clientdetect.util
 			bundle = new HelpBundle(this,locale);
 			lock (bundleCache)
 			{
+				if (bundleCache.containsKey(locale))
+				{
+					return (HelpBundle) bundleCache.get(locale);
+				}
 				bundleCache.put(locale,bundle);
 			}
 			return bundle;
@@ -187,8 +191,10 @@ namespace com.obrotro.wi.clientdetect.util
 				{
 					IOUtilities.close(input);
 				}
-				// This put is outside the lock that guards the read above.
-				bundleCache.put(key, help);
+				lock (bundleCache)
+				{
+					bundleCache.put(key, help);
+				}
 				return help;
 			}
 
@@ -205,14 +211,17 @@ namespace com.obrotro.wi.clientdetect.util
 			public override Enumeration getKeys()
 			{
 				Hashtable clone = new Hashtable();
-				Iterator i = bundleCache.keySet().iterator();
-				while (i.hasNext())
+				lock (bundleCache)
 				{
-					Object key = i.next();
-					Object value = bundleCache.get(key);
-					if (value != null)
+					Iterator i = bundleCache.keySet().iterator();
+					while (i.hasNext())
 					{
-						clone.put(key, value);
+						Object key = i.next();
+						Object value = bundleCache.get(key);
+						if (value != null)
+						{
+							clone.put(key, value);
+						}
 					}
 				}
 				return clone.keys();

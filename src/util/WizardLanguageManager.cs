@@ -155,7 +155,7 @@ namespace com.obrotro.wi.clientdetect.util {
 			}
 			ResourceBundleFactory factory = null;
 			// The lock covers only map reads and writes; the factory itself is constructed outside
-			// it.
+			// it, so the write checks again and keeps a factory that another thread cached first.
 			System.Object mutex = this.factoryCache;
 			System.Threading.Monitor.Enter(mutex);
 			try {
@@ -179,7 +179,12 @@ namespace com.obrotro.wi.clientdetect.util {
 				mutex = this.factoryCache;
 				System.Threading.Monitor.Enter(mutex);
 				try {
-					this.factoryCache.put(bundleName, factory);
+					if (this.factoryCache.containsKey(bundleName)) {
+						factory = (ResourceBundleFactory) this.factoryCache.get(bundleName);
+					}
+					else {
+						this.factoryCache.put(bundleName, factory);
+					}
 				}
 				finally {
 					System.Threading.Monitor.Exit(mutex);

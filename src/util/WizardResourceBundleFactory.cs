@@ -43,7 +43,7 @@ namespace com.obrotro.wi.clientdetect.util
                 return null;
 
             // Only the lookups and inserts are locked, so two threads missing the cache at once
-            // may both build the bundle; the later put replaces the earlier one.
+            // may both build the bundle; the insert checks again and keeps the one cached first.
             lock (bundleCache)
             {
                 if (bundleCache.containsKey(locale))
@@ -106,6 +106,10 @@ namespace com.obrotro.wi.clientdetect.util
             //cache the bundle for later use
             lock (bundleCache)
             {
+                if (bundleCache.containsKey(locale))
+                {
+                    return (UTF8PropertyResourceBundle)bundleCache.get(locale);
+                }
                 bundleCache.put(locale, retVal);
             }
             
