@@ -114,29 +114,28 @@ namespace com.obrotro.wi.clientdetect.util
 			/// </summary>
 			public override Object handleGetObject(String key)
 			{
-				HelpBundle this_ = this;
 				WizardHelp help = null;
 				if (key == null)
 				{
 					return null;
 				}
 				key = key.ToLower();
-				help = this_.searchHelp(key);
+				help = searchHelp(key);
 				if (help == null)
 				{
 					String[] parts = Strings.split(key,SEPARATOR_CH);
 					if (parts.Length >= 4)
 					{
-						help = this_.searchHelp(parts[0], parts[1], parts[2], ANY);
+						help = searchHelp(parts[0], parts[1], parts[2], ANY);
 						if (help == null)
 						{
-							help = this_.searchHelp(parts[0], parts[1], ANY, parts[3]);
+							help = searchHelp(parts[0], parts[1], ANY, parts[3]);
 							if (help == null)
 							{
-								help = this_.searchHelp(parts[0], parts[1], ANY, ANY);
+								help = searchHelp(parts[0], parts[1], ANY, ANY);
 								if (help == null)
 								{
-									help = this_.searchHelp(parts[0], ANY, ANY, ANY);
+									help = searchHelp(parts[0], ANY, ANY, ANY);
 								}
 							}
 						}
@@ -200,9 +199,8 @@ namespace com.obrotro.wi.clientdetect.util
 
 			private WizardHelp searchHelp(String pageIDPart, String browserPart, String versionPart, String platformPart)
 			{
-				HelpBundle this_ = this;
 				String key = pageIDPart + SEPARATOR + browserPart + SEPARATOR + versionPart + SEPARATOR + platformPart;
-				return this_.searchHelp(key);
+				return searchHelp(key);
 			}
 
 			/// <summary>

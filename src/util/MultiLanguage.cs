@@ -11,14 +11,13 @@ namespace com.obrotro.wi.clientdetect.util
 	{
 		public MultiLanguage(WizardLanguageManager langManager)
 		{
-			MultiLanguage this_ = this;
 			if (langManager == null)
 			{
 				throw new java.lang.IllegalArgumentException("Cannot have null language manager");
 			}
 			this.langManager = langManager;
-			stringBundleFactory = this_.getStringBundleFactory();
-			helpBundleFactory = this_.getHelpBundleFactory();
+			stringBundleFactory = getStringBundleFactory();
+			helpBundleFactory = getHelpBundleFactory();
 		}
 
 		public virtual WizardLanguageManager getLanguageManager()
@@ -32,11 +31,10 @@ namespace com.obrotro.wi.clientdetect.util
 		/// </summary>
 		public virtual void reloadLanguages()
 		{
-			MultiLanguage this_ = this;
 			langManager.discoverLanguages();
 			langManager.clearBundleFactoryCache();
-			stringBundleFactory = this_.getStringBundleFactory();
-			helpBundleFactory = this_.getHelpBundleFactory();
+			stringBundleFactory = getStringBundleFactory();
+			helpBundleFactory = getHelpBundleFactory();
 		}
 
 		public virtual String getString(String key, Locale locale)
@@ -69,7 +67,6 @@ namespace com.obrotro.wi.clientdetect.util
 		/// </summary>
 		public virtual String getString(LocalizableString str, Locale locale)
 		{
-			MultiLanguage this_ = this;
 			String text = "";
 			if (str == null)
 			{
@@ -85,7 +82,7 @@ namespace com.obrotro.wi.clientdetect.util
 				{
 					try
 					{
-						text = new LocalizableString(this_.stringBundleFactory,"UnknownString").toString(locale);
+						text = new LocalizableString(stringBundleFactory,"UnknownString").toString(locale);
 					}
 					catch (MissingResourceException e1)
 					{
