@@ -246,7 +246,7 @@ namespace com.obrotro.wi.clientdetect
 		{
 			// The J# clone call runs first and its result is ignored. If it throws the declared
 			// CloneNotSupportedException, no copy is made.
-			com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+			com.ms.vjsharp.lang.ObjectImpl.clone(this);
 			return base.MemberwiseClone();
 		}
 		[com.ms.vjsharp.cor.JavaFlags(4227073)]
@@ -254,7 +254,7 @@ namespace com.obrotro.wi.clientdetect
 		{
 			// Produces the Java-style text for this object through the J# runtime, not the default
 			// .NET form.
-			return com.ms.vjsharp.lang.ObjectImpl.jloToString((object)this);
+			return com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
 		}
 	}
 }

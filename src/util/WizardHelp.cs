@@ -163,7 +163,7 @@ namespace com.obrotro.wi.clientdetect.util {
 		/// <param name="reader"><see cref="Reader"/> to the Help data for the correct Locale</param>
 		private void buildHelp(Reader reader) {
 			BufferedReader bufReader = new BufferedReader(reader);
-			String strLine = (string) null;
+			String strLine = null;
 			try {
 				strLine = bufReader.readLine();
 				while (strLine != null) {
@@ -203,12 +203,11 @@ namespace com.obrotro.wi.clientdetect.util {
 		private bool isTitleLine(String lineString) {
 			bool isTitle = false;
 			if (lineString != null) {
-				int firstIndex = 0;
 				// Only the key before the first "=" is examined, so a value may itself contain
 				// "=".
 				int equalIndex = lineString.IndexOf("=");
 				if (equalIndex != -1) {
-					lineString = lineString.Substring(firstIndex, (equalIndex) - (firstIndex));
+					lineString = lineString.Substring(0, equalIndex);
 					String[] splitLine = Strings.split(lineString, SEPARATOR);
 					// A title key is exactly two SEPARATOR-delimited parts, the second starting
 					// with TITLE. The check uses StartsWith, so a longer modifier that begins with
@@ -229,10 +228,9 @@ namespace com.obrotro.wi.clientdetect.util {
 		private bool isTextLine(String lineString) {
 			bool isText = false;
 			if (lineString != null) {
-				int firstIndex = 0;
 				int equalIndex = lineString.IndexOf("=");
 				if (equalIndex != -1) {
-					lineString = lineString.Substring(firstIndex, (equalIndex) - (firstIndex));
+					lineString = lineString.Substring(0, equalIndex);
 					String[] splitLine = Strings.split(lineString, SEPARATOR);
 					// A step key is three parts: section, step and modifier. The modifier is
 					// matched with StartsWith in the same way as for titles.
@@ -252,10 +250,9 @@ namespace com.obrotro.wi.clientdetect.util {
 		private bool isImageLine(String lineString) {
 			bool isImage = false;
 			if (lineString != null) {
-				int firstIndex = 0;
 				int equalIndex = lineString.IndexOf("=");
 				if (equalIndex != -1) {
-					lineString = lineString.Substring(firstIndex, (equalIndex) - (firstIndex));
+					lineString = lineString.Substring(0, equalIndex);
 					String[] splitLine = Strings.split(lineString, SEPARATOR);
 					if ((splitLine.Length == 3) && splitLine[2].StartsWith(IMAGE_URL)) {
 						isImage = true;
@@ -273,10 +270,9 @@ namespace com.obrotro.wi.clientdetect.util {
 		private bool isImageCaptionLine(String lineString) {
 			bool isImageCaption = false;
 			if (lineString != null) {
-				int firstIndex = 0;
 				int equalIndex = lineString.IndexOf("=");
 				if (equalIndex != -1) {
-					lineString = lineString.Substring(firstIndex, (equalIndex) - (firstIndex));
+					lineString = lineString.Substring(0, equalIndex);
 					String[] splitLine = Strings.split(lineString, SEPARATOR);
 					if ((splitLine.Length == 3) && splitLine[2].StartsWith(IMAGE_CAPTION)) {
 						isImageCaption = true;

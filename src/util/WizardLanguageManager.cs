@@ -156,13 +156,8 @@ namespace com.obrotro.wi.clientdetect.util {
 			ResourceBundleFactory factory = null;
 			// The lock covers only map reads and writes; the factory itself is constructed outside
 			// it, so the write checks again and keeps a factory that another thread cached first.
-			System.Object mutex = this.factoryCache;
-			System.Threading.Monitor.Enter(mutex);
-			try {
+			lock (this.factoryCache) {
 				factory = (ResourceBundleFactory) this.factoryCache.get(bundleName);
-			}
-			finally {
-				System.Threading.Monitor.Exit(mutex);
 			}
 			if (factory == null) {
 				// "help_files" is a reserved name that gets a HelpBundleFactory backed by
@@ -176,18 +171,13 @@ namespace com.obrotro.wi.clientdetect.util {
 					factory = new WizardResourceBundleFactory(bundleName, this.envAdaptor);
 					((WizardResourceBundleFactory)factory).setBackupLocation(this.envAdaptor.getConfigurationValue("COMMON_WIZARD_LANG_PATH"));
 				}
-				mutex = this.factoryCache;
-				System.Threading.Monitor.Enter(mutex);
-				try {
+				lock (this.factoryCache) {
 					if (this.factoryCache.containsKey(bundleName)) {
 						factory = (ResourceBundleFactory) this.factoryCache.get(bundleName);
 					}
 					else {
 						this.factoryCache.put(bundleName, factory);
 					}
-				}
-				finally {
-					System.Threading.Monitor.Exit(mutex);
 				}
 			}
 			return factory;

@@ -127,7 +127,7 @@ namespace com.obrotro.wi.clientdetect.util
             // separator when building the path; for example "C:\langs\" becomes "C:\langs".
             if (loc != null && loc.EndsWith(java.io.File.separator))
             {
-                backupLocation = loc.Substring(0, (loc.Length - 1) - (0));
+                backupLocation = loc.Substring(0, loc.Length - 1);
             }
             else
             {
