@@ -126,16 +126,16 @@ namespace com.obrotro.wi.clientdetect.util
 					String[] parts = Strings.split(key,SEPARATOR_CH);
 					if (parts.Length >= 4)
 					{
-						help = searchHelp(parts[0], parts[1], parts[2], ANY);
+						help = searchHelp(parts[Part.pageID], parts[Part.browser], parts[Part.version], ANY);
 						if (help == null)
 						{
-							help = searchHelp(parts[0], parts[1], ANY, parts[3]);
+							help = searchHelp(parts[Part.pageID], parts[Part.browser], ANY, parts[Part.platform]);
 							if (help == null)
 							{
-								help = searchHelp(parts[0], parts[1], ANY, ANY);
+								help = searchHelp(parts[Part.pageID], parts[Part.browser], ANY, ANY);
 								if (help == null)
 								{
-									help = searchHelp(parts[0], ANY, ANY, ANY);
+									help = searchHelp(parts[Part.pageID], ANY, ANY, ANY);
 								}
 							}
 						}
