@@ -38,22 +38,22 @@ namespace com.obrotro.wi.clientdetect
 				return null;
 			}
 			Client clientObj = null;
-			int q1 = str.IndexOf(CLIENT_STRING_SEPARATOR);
+			int separatorIndex = str.IndexOf(CLIENT_STRING_SEPARATOR);
 			// A '=' at index 0 leaves no type name and is rejected; text after '=' may be empty.
-			if (q1 < 0 || q1 - 1 < 0 || q1 + 1 > str.Length)
+			if (separatorIndex < 0 || separatorIndex - 1 < 0 || separatorIndex + 1 > str.Length)
 			{
 				return null;
 			}
-			String q1Str = str.Substring(0, q1);
-			String q2Str = str.Substring(q1 + 1);
-			ClientType clientType = ClientType.getClientTypeFromString(q1Str);
+			String typeName = str.Substring(0, separatorIndex);
+			String flagsText = str.Substring(separatorIndex + 1);
+			ClientType clientType = ClientType.getClientTypeFromString(typeName);
 			if (clientType == null)
 			{
 				// unknown client type
 				return null;
 			}
 			clientObj = new Client(clientType);
-			String[] flags = Strings.split(q2Str, FLAG_SEPARATOR);
+			String[] flags = Strings.split(flagsText, FLAG_SEPARATOR);
 			for (int index = 0; index < flags.Length; index++)
 			{
 				String flag = flags[index];

@@ -30,14 +30,14 @@ namespace com.obrotro.wi.clientdetect.type
 			return name;
 		}
 
-		public static IcoStatus getIcoStatusFromString(String clientType)
+		public static IcoStatus getIcoStatusFromString(String statusName)
 		{
 			IcoStatus foundStatus = null;
 			Iterator i = ALL_INSTANCES.iterator();
 			while (i.hasNext())
 			{
 				IcoStatus status = (IcoStatus) i.next();
-				if (String.Compare(status.name,clientType,true) == 0)
+				if (String.Compare(status.name,statusName,true) == 0)
 				{
 					foundStatus = status;
 					break;

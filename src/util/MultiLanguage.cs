@@ -99,7 +99,7 @@ namespace com.obrotro.wi.clientdetect.util
 		/// </summary>
 		public virtual WizardHelp getHelp(String key, Locale locale)
 		{
-			WizardHelp text = null;
+			WizardHelp help = null;
 			if (helpBundleFactory != null)
 			{
 				locale = langManager.getBestMatchForHelp(locale);
@@ -108,14 +108,14 @@ namespace com.obrotro.wi.clientdetect.util
 				{
 					try
 					{
-						text = (WizardHelp) (helpBundle.getObject(key));
+						help = (WizardHelp) (helpBundle.getObject(key));
 					}
 					catch (MissingResourceException e)
 					{
 					}
 				}
 			}
-			return text;
+			return help;
 		}
 
 		public virtual String getHelpImageUrl(String url, Locale locale)

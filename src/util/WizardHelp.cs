@@ -467,9 +467,9 @@ namespace com.obrotro.wi.clientdetect.util {
 					stepRef.setText(text);
 				}
 				else {
-					Step step2 = new Step(this._outer);
-					step2.setText(text);
-					this.steps.put(step, step2);
+					Step newStep = new Step(this._outer);
+					newStep.setText(text);
+					this.steps.put(step, newStep);
 				}
 			}
 			
@@ -492,9 +492,9 @@ namespace com.obrotro.wi.clientdetect.util {
 					stepRef.setImageUrl(imageUrl);
 				}
 				else {
-					Step step2 = new Step(this._outer);
-					step2.setImageUrl(imageUrl);
-					this.steps.put(step, step2);
+					Step newStep = new Step(this._outer);
+					newStep.setImageUrl(imageUrl);
+					this.steps.put(step, newStep);
 				}
 			}
 			
@@ -517,9 +517,9 @@ namespace com.obrotro.wi.clientdetect.util {
 					stepRef.setImageCaption(imageCaption);
 				}
 				else {
-					Step step2 = new Step(this._outer);
-					step2.setImageCaption(imageCaption);
-					this.steps.put(step, step2);
+					Step newStep = new Step(this._outer);
+					newStep.setImageCaption(imageCaption);
+					this.steps.put(step, newStep);
 				}
 			}
 			

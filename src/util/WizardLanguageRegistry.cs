@@ -358,10 +358,10 @@ namespace com.obrotro.wi.clientdetect.util
             // found and not-found results are cached, so files added later are not seen until a
             // new registry is built.
             System.String cacheKey = url + location.ToString() + locale.ToString();
-            object mediaResourceExists = mediaImageExsists.get(cacheKey);
-            if (mediaResourceExists != null)
+            object cachedExists = mediaImageExists.get(cacheKey);
+            if (cachedExists != null)
             {
-                exists = ((java.lang.Boolean)mediaResourceExists).booleanValue();
+                exists = ((java.lang.Boolean)cachedExists).booleanValue();
             }
             else
             {
@@ -372,7 +372,7 @@ namespace com.obrotro.wi.clientdetect.util
                     exists = stream != null;
                     // If getStreamFromResourcePath throws, nothing is cached and the check is
                     // repeated on the next call.
-                    mediaImageExsists.put(cacheKey, new java.lang.Boolean(exists));
+                    mediaImageExists.put(cacheKey, new java.lang.Boolean(exists));
                 }
                 catch (java.io.IOException)
                 {
@@ -390,7 +390,7 @@ namespace com.obrotro.wi.clientdetect.util
         /// Cache of image existence checks, keyed as built in mediaResourceExists; it grows with
         /// every distinct URL, location and locale asked for.
         /// </summary>
-        private java.util.Map mediaImageExsists = new java.util.HashMap();
+        private java.util.Map mediaImageExists = new java.util.HashMap();
         private TokenizedPath helpBackupLocation = null;
         private TokenizedPath mediaBackupLocation = null;
         
