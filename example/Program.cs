@@ -1,5 +1,5 @@
 // The example: builds the wizard as a web host would, over a site folder, and prints what each
-// job gives. Arguments, each optional: the site folder (default: the sample content shipped
+// part gives. Arguments, each optional: the site folder (default: the sample content shipped
 // beside this program), the locale (default de_CH) and a client string.
 // The common folders are settings, read here from environment variables of the same names.
 using System;
@@ -26,22 +26,22 @@ foreach (String key in new String[] { "commonLanguagesPath", "commonHelpLanguage
 }
 
 Client client = Client.getClientFromString(clientText);
-Console.WriteLine("1. client " + clientText + " -> " + ((client == null) ? "not a client" : client.getClientAsString()));
-Console.WriteLine("2. client types: java -> " + ClientType.getClientTypeFromString("java") + "; page NativeDetect.jsp -> " + ClientType.getClientNameFromCurrentStep("NativeDetect.jsp")
+Console.WriteLine("client " + clientText + " -> " + ((client == null) ? "not a client" : client.getClientAsString()));
+Console.WriteLine("client types: java -> " + ClientType.getClientTypeFromString("java") + "; page NativeDetect.jsp -> " + ClientType.getClientNameFromCurrentStep("NativeDetect.jsp")
 	+ "; MPS type Rdp -> " + ClientType.getClientTypeFromMPSClientType(MPSClientType.MPSClientTypeRdp) + "; Rdp,bogus,native,RDP -> " + join(ClientType.getClientTypesFromString("Rdp,bogus,native,RDP").iterator()));
-Console.WriteLine("3. mode Advanced -> " + Mode.getModeFromString("Advanced"));
-Console.WriteLine("4. ICO status oldico -> " + IcoStatus.getIcoStatusFromString("oldico"));
-Console.WriteLine("5. WizardConstants.PAGE_START = " + WizardConstants.PAGE_START);
+Console.WriteLine("mode Advanced -> " + Mode.getModeFromString("Advanced"));
+Console.WriteLine("ICO status oldico -> " + IcoStatus.getIcoStatusFromString("oldico"));
+Console.WriteLine("WizardConstants.PAGE_START = " + WizardConstants.PAGE_START);
 
 SiteFolderAdaptor adaptor = new SiteFolderAdaptor(site, settings);
 WizardLanguageManager manager = new WizardLanguageManager(adaptor, new Locale("en", ""));
 MultiLanguage wizard = new MultiLanguage(manager);
 foreach (Locale l in new Locale[] { new Locale("en", ""), locale })
 {
-	Console.WriteLine("6. InvalidNumber in " + l + ": " + wizard.getString("InvalidNumber", "popuphelp", "x", l));
+	Console.WriteLine("InvalidNumber in " + l + ": " + wizard.getString("InvalidNumber", "popuphelp", "x", l));
 }
 WizardHelp help = wizard.getHelp("popuphelp_roam_7_desk", locale);
-Console.WriteLine("7. help popuphelp_roam_7_desk in " + manager.getBestMatchForHelp(locale) + ((help == null) ? ": none" : ":"));
+Console.WriteLine("help popuphelp_roam_7_desk in " + manager.getBestMatchForHelp(locale) + ((help == null) ? ": none" : ":"));
 for (Iterator sections = (help == null) ? new ArrayList().iterator() : help.getSectionNumbers(); sections.hasNext(); )
 {
 	java.lang.Integer section = (java.lang.Integer) sections.next();
@@ -52,10 +52,10 @@ for (Iterator sections = (help == null) ? new ArrayList().iterator() : help.getS
 		Console.WriteLine("     " + step + ". " + help.getStepText(section, step) + ((help.getStepImage(section, step) == null) ? "" : " [" + help.getStepImage(section, step) + ": " + help.getStepImageCaption(section, step) + "]"));
 	}
 }
-Console.WriteLine("8. help image settings.gif -> " + wizard.getHelpImageUrl("settings.gif", locale) + "; wizard image logo.gif -> " + wizard.getWizardImageUrl("logo.gif", locale));
-Console.WriteLine("9. help languages: " + helpLanguages() + "; best match for " + locale + ": help " + manager.getBestMatchForHelp(locale) + ", media " + manager.getBestMatchForWizardMedia(locale));
+Console.WriteLine("help image settings.gif -> " + wizard.getHelpImageUrl("settings.gif", locale) + "; wizard image logo.gif -> " + wizard.getWizardImageUrl("logo.gif", locale));
+Console.WriteLine("help languages: " + helpLanguages() + "; best match for " + locale + ": help " + manager.getBestMatchForHelp(locale) + ", media " + manager.getBestMatchForWizardMedia(locale));
 wizard.reloadLanguages();
-Console.WriteLine("10. after reloadLanguages, help languages: " + helpLanguages());
+Console.WriteLine("after reloadLanguages, help languages: " + helpLanguages());
 
 String helpLanguages()
 {
